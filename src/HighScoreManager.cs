@@ -71,7 +71,7 @@ public class HighScoreManager : MonoBehaviour {
     }
 
     IEnumerator GetHighScore(){
-        WWW www = new WWW(getUrl+"232323");
+        WWW www = new WWW(getUrl+PlayerPrefs.GetString("uniqueID","commonID"));
 
         yield return www;
 
@@ -127,7 +127,7 @@ public class HighScoreManager : MonoBehaviour {
             }
             else if(i == 3){
                 try{
-                    thisPlayer.text = playerScores[3].score+" " + playerScores[3].name + " " + PlayerPrefs.GetInt("highScore",0);
+                    thisPlayer.text = playerScores[3].rank+" " + playerScores[3].name + " " + PlayerPrefs.GetInt("highScore",0);
                 }
                 catch(Exception){}
             }
