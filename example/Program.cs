@@ -7,8 +7,7 @@ public static class Program
 {
     static void Main()
     {
-        Engine.LoadScene(Scene.build);
-        Scene.wait(1);
+        Scene.start();
         string line;
         while ((line = Console.ReadLine()) != null)
         {

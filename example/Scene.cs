@@ -227,6 +227,13 @@ public static class Scene
         button("OpenMask", s.menuPanel, maskController.OpenMask);
     }
 
+    // Loads the scene into the engine and runs its first frame.
+    public static void start()
+    {
+        Engine.LoadScene(build);
+        wait(1);
+    }
+
     // Shown when it and its parents are active and no canvas above it is switched off.
     static bool visible(GameObject o)
     {

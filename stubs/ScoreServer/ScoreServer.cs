@@ -13,8 +13,6 @@ using System.Threading.Tasks;
 
 public static class ScoreServer
 {
-    static Dictionary<string, (string name, int score)> scores = new Dictionary<string, (string, int)>();
-
     static void Main(string[] args)
     {
         Start(int.Parse(args[0]));
@@ -24,6 +22,7 @@ public static class ScoreServer
 
     public static HttpListener Start(int port)
     {
+        Dictionary<string, (string name, int score)> scores = new Dictionary<string, (string, int)>();
         HttpListener listener = new HttpListener();
         listener.Prefixes.Add("http://*:" + port + "/");
         listener.Start();
@@ -32,7 +31,7 @@ public static class ScoreServer
             while (listener.IsListening)
             {
                 HttpListenerContext context = listener.GetContext();
-                byte[] body = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(answer(context.Request)));
+                byte[] body = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(answer(context.Request, scores)));
                 context.Response.ContentType = "application/json";
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
@@ -41,15 +40,19 @@ public static class ScoreServer
         return listener;
     }
 
-    static object answer(HttpListenerRequest request)
+    static object answer(HttpListenerRequest request, Dictionary<string, (string name, int score)> scores)
     {
         string id = request.QueryString["UniqID"] ?? "";
         lock (scores)
         {
             if (request.Url.AbsolutePath == "/Walk/postScore.php")
             {
-                int score = int.Parse(request.QueryString["score"]);
+                int score;
                 (string name, int score) old;
+                if (!int.TryParse(request.QueryString["score"], out score))
+                {
+                    return new { status = "Error" };
+                }
                 if (!scores.TryGetValue(id, out old) || score > old.score)
                 {
                     scores[id] = (request.QueryString["name"], score);
