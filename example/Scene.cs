@@ -53,6 +53,15 @@ public static class Scene
         return o;
     }
 
+    // A switch's "on" or "off" label: "NAMEText" holding the text "NAME" and its shadow "NAMEBack".
+    static GameObject switchLabel(string name, GameObject parent, out Text back, out Text front)
+    {
+        GameObject o = obj(name + "Text", parent);
+        back = text(name + "Back", o);
+        front = text(name, o);
+        return o;
+    }
+
     // An object with an audio source, for one of the sound managers.
     static GameObject audio(string name)
     {
@@ -153,20 +162,12 @@ public static class Scene
         s.settingsStatic = text("settingsStatic", s.settingsPanel);
         s.musicStatic = text("musicStatic", s.settingsPanel);
         GameObject music = button("ChangeMusicMute", s.settingsPanel, s.ChangeMusicMute);
-        s.musicOnText = obj("musicOnText", music);
-        s.musicOnBack = text("musicOnBack", s.musicOnText);
-        s.musicOn = text("musicOn", s.musicOnText);
-        s.musicOffText = obj("musicOffText", music);
-        s.musicOffBack = text("musicOffBack", s.musicOffText);
-        s.musicOff = text("musicOff", s.musicOffText);
+        s.musicOnText = switchLabel("musicOn", music, out s.musicOnBack, out s.musicOn);
+        s.musicOffText = switchLabel("musicOff", music, out s.musicOffBack, out s.musicOff);
         s.soundStatic = text("soundStatic", s.settingsPanel);
         GameObject sound = button("ChangeSoundMute", s.settingsPanel, s.ChangeSoundMute);
-        s.soundOnText = obj("soundOnText", sound);
-        s.soundOnBack = text("soundOnBack", s.soundOnText);
-        s.soundOn = text("soundOn", s.soundOnText);
-        s.soundOffText = obj("soundOffText", sound);
-        s.soundOffBack = text("soundOffBack", s.soundOffText);
-        s.soundOff = text("soundOff", s.soundOffText);
+        s.soundOnText = switchLabel("soundOn", sound, out s.soundOnBack, out s.soundOn);
+        s.soundOffText = switchLabel("soundOff", sound, out s.soundOffBack, out s.soundOff);
         button("CloseSettings", s.settingsPanel, s.CloseSettings);
 
         s.highscorePanel = obj("highscorePanel", s.mainMenu, false);
