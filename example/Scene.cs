@@ -249,12 +249,18 @@ public static class Scene
         return true;
     }
 
-    // Presses the enabled button on the shown object of that name or path ("buyWithCurrency/Button").
-    public static void click(string path)
+    // The shown object of that name, or the child at that path below it ("buyWithCurrency/Button").
+    public static Transform find(string path)
     {
         string[] parts = path.Split(new[] { '/' }, 2);
-        Transform target = Engine.objects.Where(o => o.name == parts[0] && visible(o))
+        return Engine.objects.Where(o => o.name == parts[0] && visible(o))
             .Select(o => parts.Length > 1 ? o.transform.Find(parts[1]) : o.transform).FirstOrDefault(t => t != null);
+    }
+
+    // Presses the enabled button on the shown object of that name or path.
+    public static void click(string path)
+    {
+        Transform target = find(path);
         Button b = target == null ? null : target.GetComponent<Button>();
         if (b == null || !b.enabled || !visible(target.gameObject))
         {

@@ -35,7 +35,7 @@ public class CharacterTests : Game
         toCharacterSelect();
         Scene.click("changeCharacterRight");
         Scene.click("buyCharCurrency");
-        Assert.Equal("Unlock this figure for tokens: 250", GameObject.Find("buyWithCurrency").transform.Find("Text").GetComponent<Text>().text);
+        Assert.Equal("Unlock this figure for tokens: 250", text("buyWithCurrency/Text"));
         Scene.click("buyWithCurrency/Button");
         Assert.Equal(50, PlayerPrefs.GetInt("currency"));
         Assert.Equal("50", text("currencyTxt"));
@@ -56,8 +56,7 @@ public class CharacterTests : Game
         toCharacterSelect();
         Scene.click("changeCharacterRight");
         Scene.click("buyCharCurrency");
-        Transform offer = GameObject.Find("buyFromMarket").transform;
-        Assert.Equal("Not enough tokens. Unlock it in the store for 0.99 USD?", offer.Find("Text").GetComponent<Text>().text);
+        Assert.Equal("Not enough tokens. Unlock it in the store for 0.99 USD?", text("buyFromMarket/Text"));
         Scene.click("buyFromMarket/Button");
         Assert.False(shown("buyFromMarket"));
         Assert.Equal(0, PlayerPrefs.GetInt("2locked"));
@@ -72,8 +71,8 @@ public class CharacterTests : Game
         toCharacterSelect();
         Scene.click("changeCharacterLeft");
         Scene.click("buyCharCurrency");
-        Assert.Equal("Not enough tokens. Walk more to earn them.", GameObject.Find("buyFromMarket").transform.Find("Text").GetComponent<Text>().text);
-        Assert.Equal("Back", GameObject.Find("buyFromMarket").transform.Find("Button/Text").GetComponent<Text>().text);
+        Assert.Equal("Not enough tokens. Walk more to earn them.", text("buyFromMarket/Text"));
+        Assert.Equal("Back", text("buyFromMarket/Button/Text"));
         Scene.click("buyFromMarket/Button");
         Assert.False(shown("buyFromMarket") || shown("buyCheckMenu"));
         Assert.Equal(0, PlayerPrefs.GetInt("3locked") + PlayerPrefs.GetInt("4locked") + PlayerPrefs.GetInt("5locked"));

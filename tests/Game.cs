@@ -58,9 +58,19 @@ public abstract class Game
         return GameObject.Find(name) != null;
     }
 
-    protected static string text(string name)
+    protected static string text(string path)
     {
-        return GameObject.Find(name).GetComponent<Text>().text;
+        return Scene.find(path).GetComponent<Text>().text;
+    }
+
+    // What the game logs while it does the action.
+    protected static string logOf(Action action)
+    {
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        action();
+        Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+        return log.ToString();
     }
 
     protected static void toCharacterSelect()

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Net;
 using UnityEngine;
 using theWalk;
@@ -12,11 +11,7 @@ public class HighScoreTests : Game
     {
         Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
         launchKnownPlayer();
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
-        Scene.click("OpenHighScores");
-        Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
-        Assert.Contains("NullReferenceException", log.ToString());
+        Assert.Contains("NullReferenceException", logOf(() => Scene.click("OpenHighScores")));
         Assert.True(shown("highscorePanel"));
         Scene.click("CloseHighScores");
 

@@ -110,13 +110,10 @@ public class StartTests : Game
     {
         PlayerPrefs.SetInt("3locked", 1);
         PlayerPrefs.SetInt("splash", 1);
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
         Scene.tilt(0.5f);
-        launchKnownPlayer();
-        Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
-        Assert.Contains("Analytics: session started", log.ToString());
-        Assert.Contains("Analytics: screen Scene", log.ToString());
+        string log = logOf(() => launchKnownPlayer());
+        Assert.Contains("Analytics: session started", log);
+        Assert.Contains("Analytics: screen Scene", log);
         Assert.Equal("0.5", text("acc"));
 
         Scene.click("deleteAll");
