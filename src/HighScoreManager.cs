@@ -32,7 +32,7 @@ public class HighScoreManager : MonoBehaviour {
 		DateTime epochStart = new System.DateTime (1970, 1, 1, 8, 0, 0, System.DateTimeKind.Utc);
 		double timestamp = (System.DateTime.UtcNow - epochStart).TotalSeconds;
 
-        uniqueID = name + "-" + SystemInfo.deviceModel + "-" + string.Format("{0:X}", Convert.ToInt32(timestamp)) + "-" + string.Format("{0:X}", Convert.ToInt32(Time.time * 1000000)) + "-" + string.Format("{0:X}", random.Next(1000000000));
+        uniqueID = name + "-" + SystemInfo.deviceModel + "-" + string.Format("{0:X}", Convert.ToInt32(timestamp)) + "-" + string.Format("{0:X}", Convert.ToInt64(Time.time * 1000000)) + "-" + string.Format("{0:X}", random.Next(1000000000));
 
         Debug.Log("Generated Unique ID: "+uniqueID);
         uniqueID = UrlEncode(uniqueID);
@@ -78,7 +78,7 @@ public class HighScoreManager : MonoBehaviour {
         string temp = www.text;
 		JSONObject jsonTemp = new JSONObject(temp);
 
-        bool isSucces = jsonTemp.GetField("status").str == "Success" ? true : false;
+        bool isSucces = jsonTemp.GetField("status") != null && jsonTemp.GetField("status").str == "Success" ? true : false;
         if(isSucces){
 
 			JSONObject jsonGlobal = jsonTemp.GetField("result").GetField("globalScore");
@@ -148,7 +148,7 @@ public class HighScoreManager : MonoBehaviour {
 		string temp = www.text;
 		JSONObject jsonTemp = new JSONObject(temp);
 		
-		bool isSucces = jsonTemp.GetField("status").str == "Success" ? true : false;
+		bool isSucces = jsonTemp.GetField("status") != null && jsonTemp.GetField("status").str == "Success" ? true : false;
 
         if(isSucces){
             Debug.Log("highscore posted");  

@@ -28,6 +28,16 @@ namespace UnityEngine.UI
                 listeners.Add(call);
             }
 
+            public void RemoveListener(Action call)
+            {
+                listeners.Remove(call);
+            }
+
+            public void RemoveAllListeners()
+            {
+                listeners.Clear();
+            }
+
             public void Invoke()
             {
                 foreach (Action call in listeners.ToArray())

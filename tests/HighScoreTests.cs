@@ -7,11 +7,12 @@ using Xunit;
 public class HighScoreTests : Game
 {
     [Fact]
-    public void TableShowsTheTopThreeAndThePlayersRankOrLogsWhenTheServerIsDown()
+    public void TableShowsTheTopThreeAndThePlayersRankOrStaysEmptyWhenTheServerIsDown()
     {
         Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
         launchKnownPlayer();
-        Assert.Contains("NullReferenceException", logOf(() => Scene.click("OpenHighScores")));
+        Assert.DoesNotContain("Exception", logOf(() => Scene.click("OpenHighScores")));
+        Assert.Equal("", text("thisPlayer"));
         Assert.True(shown("highscorePanel"));
         Scene.click("CloseHighScores");
 

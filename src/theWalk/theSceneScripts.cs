@@ -1113,6 +1113,7 @@ namespace theWalk
                 buyWithCurrency.SetActive(true);
                 buyWithCurrency.transform.FindChild("Text").GetComponent<Text>().text = lang.getString("buyCurrency")+currencyNeeded;
 
+                buyWithCurrency.transform.FindChild("Button").GetComponent<Button>().onClick.RemoveAllListeners();
                 buyWithCurrency.transform.FindChild("Button").GetComponent<Button>().onClick.AddListener(() =>
                 {
                     proceedBuyCurrency(playerCurrency, currencyNeeded);
@@ -1129,6 +1130,7 @@ namespace theWalk
                     // entry 0.
                     buyFromMarket.transform.FindChild("Text").GetComponent<Text>().text = lang.getString("buyMarket") + purchaser.productList[characterSelected - 2].metadata.localizedPrice +
                         " " + purchaser.productList[characterSelected - 2].metadata.isoCurrencyCode + lang.getString("buyMarketEnd");
+                    buyFromMarket.transform.FindChild("Button").GetComponent<Button>().onClick.RemoveAllListeners();
                     buyFromMarket.transform.FindChild("Button").GetComponent<Button>().onClick.AddListener(() =>
                     {
                         proceedBuyMarket();
@@ -1140,6 +1142,7 @@ namespace theWalk
                     buyFromMarket.transform.FindChild("Text").GetComponent<Text>().text = lang.getString("notEnoughMoney");
                     buyFromMarket.transform.Find("Button").FindChild("Text").GetComponent<Text>().text = lang.getString("back");
 
+                    buyFromMarket.transform.FindChild("Button").GetComponent<Button>().onClick.RemoveAllListeners();
                     buyFromMarket.transform.FindChild("Button").GetComponent<Button>().onClick.AddListener(() =>
                     {
                         closeBuyCheck();
@@ -1310,10 +1313,8 @@ namespace theWalk
                 startGameButton.GetComponent<Button>().enabled = false;
                 buyCharCurrency.SetActive(true);
                 buyCharCurrency.GetComponent<Button>().enabled = true;
-                buyCharCurrency.GetComponent<Button>().onClick.AddListener(() =>
-                {
-                    selectChar();
-                });
+                buyCharCurrency.GetComponent<Button>().onClick.RemoveListener(selectChar);
+                buyCharCurrency.GetComponent<Button>().onClick.AddListener(selectChar);
 
                 characterInfo.GetComponent<Text>().text = ((character)characters[i - 1]).getInfo();
 
