@@ -21,22 +21,20 @@ namespace theWalk
 			weight = 1f;
 			threshold = 30f;
             unlockCurrencyNeeded = 0;
-            theSceneScripts my_scene_script_obj = GameObject.Find("theSceneScripts").GetComponent<theSceneScripts>();
-            my_scene_script_obj.addCharacter(this);
+            GameObject.Find("theSceneScripts").GetComponent<theSceneScripts>().addCharacter(this);
 
         }
-        public character(float ws, string nm, string inf, float wght, float mult, float thres, bool locked, string unlockCase, int unlockCurrencyNeed) {
+        public character(float ws, string nm, string inf, float wght, float mult, float thres, bool isUnlocked, string unlockCase, int unlockCurrencyNeed) {
             walkSpeed = ws;
             name = nm;
             info = inf;
             weight = wght;
             multiplier = mult;
             threshold = thres;
-            theSceneScripts my_scene_script_obj = GameObject.Find("theSceneScripts").GetComponent<theSceneScripts>();
-            unlocked = locked;
+            unlocked = isUnlocked;
             unlockNeed = unlockCase;
             unlockCurrencyNeeded = unlockCurrencyNeed;
-            my_scene_script_obj.addCharacter(this);
+            GameObject.Find("theSceneScripts").GetComponent<theSceneScripts>().addCharacter(this);
         }
 
         public float getWalkSpeed(){
@@ -74,7 +72,7 @@ namespace theWalk
         public void setName(string nm) {
             name = nm;
         }
-        public void getInfo(string inf) {
+        public void setInfo(string inf) {
             info = inf;
         }
 
@@ -86,8 +84,8 @@ namespace theWalk
             return unlockCurrencyNeeded;
         }
 
-        public void setUnlocked(bool locked) {
-            unlocked = locked;
+        public void setUnlocked(bool isUnlocked) {
+            unlocked = isUnlocked;
         }
 
         void Start()
