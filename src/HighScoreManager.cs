@@ -75,10 +75,9 @@ public class HighScoreManager : MonoBehaviour {
 
         yield return www;
 
-        string temp = www.text;
-		JSONObject jsonTemp = new JSONObject(temp);
+		JSONObject jsonTemp = new JSONObject(www.text);
 
-        bool isSucces = jsonTemp.GetField("status") != null && jsonTemp.GetField("status").str == "Success" ? true : false;
+        bool isSucces = jsonTemp.GetField("status") != null && jsonTemp.GetField("status").str == "Success";
         if(isSucces){
 
 			JSONObject jsonGlobal = jsonTemp.GetField("result").GetField("globalScore");
@@ -92,10 +91,10 @@ public class HighScoreManager : MonoBehaviour {
 				}
 			}
 
-			JSONObject j2 = jsonTemp.GetField ("me");
-			string g = j2.GetField("name").str;
-			int h = (int)j2.GetField("rank").f;
-			playerScores[3] = new PlayerHighscore(g,0,h);
+			JSONObject jsonMe = jsonTemp.GetField ("me");
+			string myName = jsonMe.GetField("name").str;
+			int myRank = (int)jsonMe.GetField("rank").f;
+			playerScores[3] = new PlayerHighscore(myName,0,myRank);
 
         }
         UpdateHighScores();
@@ -145,10 +144,9 @@ public class HighScoreManager : MonoBehaviour {
 
         yield return www;
 
-		string temp = www.text;
-		JSONObject jsonTemp = new JSONObject(temp);
+		JSONObject jsonTemp = new JSONObject(www.text);
 		
-		bool isSucces = jsonTemp.GetField("status") != null && jsonTemp.GetField("status").str == "Success" ? true : false;
+		bool isSucces = jsonTemp.GetField("status") != null && jsonTemp.GetField("status").str == "Success";
 
         if(isSucces){
             Debug.Log("highscore posted");  
