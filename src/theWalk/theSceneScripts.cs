@@ -223,8 +223,8 @@ namespace theWalk
                 mainMenu.SetActive(true);
             }
 
-            isMusicActive = (PlayerPrefs.GetInt("isMusicOn", 1) == 1) ? true : false;
-            isSoundActive = (PlayerPrefs.GetInt("isSoundOn", 1) == 1) ? true : false;
+            isMusicActive = PlayerPrefs.GetInt("isMusicOn", 1) == 1;
+            isSoundActive = PlayerPrefs.GetInt("isSoundOn", 1) == 1;
 
             if (isSoundActive)
             {
@@ -518,7 +518,7 @@ namespace theWalk
                 player.transform.position = new Vector3(player.transform.position.x, player.transform.position.y, player.transform.position.z + charWalkSpeed * 0.05f);
                 Camera.main.transform.position = new Vector3(cameraPos.position.x, cameraPos.position.y, cameraPos.position.z + charWalkSpeed * 0.05f);
                 
-                cameraPos.position = new Vector3(cameraPos.position.x, cameraPos.position.y, cameraPos.position.z + charWalkSpeed * 0.05f); ;
+                cameraPos.position = new Vector3(cameraPos.position.x, cameraPos.position.y, cameraPos.position.z + charWalkSpeed * 0.05f);
 
 
                 // The distance score is the figure's z position offset by 10. A z of 25 scores 35
@@ -799,12 +799,10 @@ namespace theWalk
         //this method is called when the character falls off, and handles all the calls for disabling parts inc esture of to start an end of game screen
         public void characterFall()
         {
-            int tempSound = characterSelected;
-            tempSound--;
             // The fall sound index is the character id minus 1, so character 1 uses sound 0. Sound
             // slots 5, 6 and 7 are used elsewhere for the high score, the single bird and the
             // flock.
-            SM.PlaySound(tempSound);
+            SM.PlaySound(characterSelected - 1);
 
             // The rope, the stick and the birds are detached so the figure can fall away from
             // them. stickRePosition puts the stick back under its parent.
@@ -1034,7 +1032,7 @@ namespace theWalk
         {
             string submittedName = nameField.text;
             // An empty field does nothing, so the name panel stays open.
-            if (submittedName != string.Empty && submittedName != "")
+            if (submittedName != string.Empty)
             {
                 highScoreManager.GenerateUniqueID(submittedName);
 
@@ -1274,9 +1272,7 @@ namespace theWalk
             scenesCharacters = new GameObject[5]; // upto 5 game objects
             for (int i = 0; i < noOfChar; i++) // takes the characters present in the scene and stores the object
             { // for setting it active and inactive when the character changes
-                int x = i;
-                x++;
-                scenesCharacters[i] = GameObject.Find("char" + x + "Player");
+                scenesCharacters[i] = GameObject.Find("char" + (i + 1) + "Player");
             }
         }
 
